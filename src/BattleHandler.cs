@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using System.Collections.Generic;
@@ -25,7 +24,7 @@ namespace RPGEngine1._0
 
         public override void LoadContent()
         {
-            MenuDrawer.menuTemplate = ContentLoader.LoadTexture(@"Design\menuTemplate");
+            MenuDrawer.menuTemplate = SpriteLoader.GetSprite(@"Design\menuTemplate");
             SetUpMenus();
             base.LoadContent();
         }
@@ -33,6 +32,7 @@ namespace RPGEngine1._0
         OptionMenu mainChoiceMenu;
         OptionMenu enemyChoiceMenu;
         OptionMenu magicChoiceMenu;
+        ItemMenu itemMenu;
         TextMenu noticeMenu;
         TextMenu partyMenu;
 
@@ -92,6 +92,10 @@ namespace RPGEngine1._0
             magicChoiceMenu.Close();
             magicChoiceMenu.onSelect += new System.EventHandler(magicChoiceMenu_onSelect);
 
+            itemMenu = new ItemMenu("Item", new Rectangle(97, 100, 13 * 45 + 20, 6 * 45 + 20), Color.White);
+            itemMenu.Close();
+            itemMenu.onSelect += new System.EventHandler(itemMenu_onSelect);
+
             partyMenu = new TextMenu("Party", 
                 new Rectangle(160, 480, 640, 120), 
                 Color.White, 
@@ -124,7 +128,10 @@ namespace RPGEngine1._0
             else if (mainChoiceMenu.optSelect == 1)
             {
                 // magic screen
+                mainChoiceMenu.hasFocus = false;
 
+                magicChoiceMenu.Open();
+                magicChoiceMenu.hasFocus = true;
             }
             else if (mainChoiceMenu.optSelect == 2)
             {
@@ -133,6 +140,10 @@ namespace RPGEngine1._0
             else if (mainChoiceMenu.optSelect == 3)
             {
                 // item
+                mainChoiceMenu.hasFocus = false;
+
+                itemMenu.Open();
+                itemMenu.hasFocus = true;
             }
             else if (mainChoiceMenu.optSelect == 4)
             {
@@ -154,7 +165,16 @@ namespace RPGEngine1._0
 
         void magicChoiceMenu_onSelect(object sender, System.EventArgs e)
         {
-            
+            magicChoiceMenu.Close();
+            enemyChoiceMenu.Open();
+            enemyChoiceMenu.hasFocus = true;
+        }
+
+        void itemMenu_onSelect(object sender, System.EventArgs e)
+        {
+            itemMenu.Close();
+            mainChoiceMenu.Open();
+            mainChoiceMenu.hasFocus = true;
         }
 
 
@@ -166,6 +186,10 @@ namespace RPGEngine1._0
         public override void Update(GameTime gameTime)
         {
             magicChoiceMenu.Update();
+            if (itemMenu.show)
+            {
+                itemMenu.Update();
+            }
             mainChoiceMenu.Update();
             enemyChoiceMenu.Update();
             partyMenu.Update();
@@ -189,6 +213,7 @@ namespace RPGEngine1._0
             magicChoiceMenu.Draw();
             enemyChoiceMenu.Draw();
             partyMenu.Draw();
+            itemMenu.Draw();
 
             Global.spriteBatch.End();
             base.Draw(gameTime);

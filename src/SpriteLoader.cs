@@ -65,7 +65,7 @@ namespace RPGEngine1._0
             }
             if (isSheet)
             {
-                IconSheet sh = new IconSheet(Global.Load(sprName), offset.X, offset.Y, sprName);
+                IconSheet sh = new IconSheet(Global.Content.Load<Texture2D>(sprName), offset.X, offset.Y, sprName);
                 sheets.Add(sh);
                 return sh.getIcon(size.X, size.Y);
             }
