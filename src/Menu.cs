@@ -314,6 +314,7 @@ namespace RPGEngine1._0
         public override void Update()
         {
             base.Update();
+            if (!hasFocus) { return; }
 
             if (Global.KeyRight(true))
             {
@@ -361,7 +362,7 @@ namespace RPGEngine1._0
                 }
             }
 
-            if (Global.KeyA(true))
+            if (Global.KeyA(true) && justOpened == 0)
             {
                 onSelect(this, EventArgs.Empty);
             }

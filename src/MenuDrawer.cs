@@ -105,6 +105,19 @@ namespace RPGEngine1._0
                         View.Draw(side2Tex, new Vector2(drawRec.X + drawRec.Width - 50, (drawRec.Y + 50) + (j * 50)), new Rectangle(0, 0, 50, (int)endOfDrawingX), color);
                     }
                 }
+                float endOfDrawingY;
+                for (int i = 0; i <= movementXAmount; i++)
+                {
+                    for (int j = 0; j <= movementYAmount; j++)
+                    {
+                        endOfDrawingX = (drawRec.X + drawRec.Width - 50) - ((drawRec.X + 50) + (i * 50));
+                        endOfDrawingY = (drawRec.Y + drawRec.Height - 50) - ((drawRec.Y + 50) + (j * 50));
+                        if (endOfDrawingX > 0 && endOfDrawingY > 0)
+                        {
+                            View.Draw(middleTex, new Vector2((drawRec.X + 50) + (i * 50), (drawRec.Y + 50) + (j * 50)), new Rectangle(0, 0, (int)endOfDrawingX, (int)endOfDrawingY), color);
+                        }
+                    }
+                }
             }
             else
             {

@@ -28,7 +28,7 @@ namespace RPGEngine1._0
         /// </summary>
         public void Hurt(int damage)
         {
-            health -= damage - defense;
+            health -= System.Math.Max(0, damage - defense);
         }
 
         /// <summary>

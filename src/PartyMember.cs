@@ -131,7 +131,7 @@ namespace RPGEngine1._0
 
             trueDamage -= Endurance;
 
-            currentHealth -= trueDamage;
+            currentHealth -= MathHelper.Max(0, trueDamage);
 
         }
 

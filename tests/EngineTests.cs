@@ -33,6 +33,9 @@ public class EngineTests
         member.currentChest = chest;
         member.Hurt(20);
         Assert.Equal(50 - (20 - 4 - 3), member.currentHealth);
+        // A hit weaker than armour and endurance does nothing.
+        member.Hurt(5);
+        Assert.Equal(50 - (20 - 4 - 3), member.currentHealth);
         Assert.True(member.CanEquipItem(chest));
         Assert.False(member.CanEquipItem(new Armor("Robe", "", Point.Zero, "chest", 1, "Cloth")));
         PartyHandler.members = gameParty;
@@ -148,5 +151,16 @@ public class EngineTests
         Assert.Equal(Color.Transparent, pixels[280 + 229 * 800]);
         Assert.Equal(faceColor[0], pixels[110 + 110 * 800]);
         Assert.Contains(Color.Black, pixels);
+
+        // Drawn in world space through the camera, the frame's middle is filled too.
+        View.position = new Vector2(400, 300);
+        pixels = GameTests.Render(() =>
+        {
+            Global.spriteBatch.Begin();
+            MenuDrawer.DrawMenu(menu.drawRec, Color.White, true);
+            Global.spriteBatch.End();
+        });
+        View.Initialize();
+        Assert.Equal(template[0], pixels[200 + 165 * 800]);
     }
 }

@@ -123,6 +123,24 @@ public class GameTests
         Assert.Equal(closed[300 + 250 * 800], Render(() => battle.Draw(new GameTime()))[300 + 250 * 800]);
         Press(battle, Keys.A, Keys.A);
         Assert.Equal(32, battle.monsters[0].health);
+
+        // A grid without the focus takes no keys, and one just opened ignores the A that opened it.
+        ItemMenu grid = new ItemMenu("Test", new Rectangle(0, 0, 100, 100), Color.White);
+        int selected = 0;
+        grid.onSelect += (sender, e) => selected++;
+        FieldInfo selectPos = typeof(ItemMenu).GetField("selectPos", BindingFlags.NonPublic | BindingFlags.Instance);
+        foreach (Keys key in new[] { Keys.Right, Keys.Down, Keys.A })
+        {
+            Global.Update(new KeyboardState(key));
+            grid.Update();
+            Global.Update(new KeyboardState());
+        }
+        Assert.Equal(Point.Zero, selectPos.GetValue(grid));
+        grid.Open();
+        grid.hasFocus = true;
+        Global.Update(new KeyboardState(Keys.A));
+        grid.Update();
+        Assert.Equal(0, selected);
     }
 
     [Fact]
