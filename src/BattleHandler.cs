@@ -186,10 +186,7 @@ namespace RPGEngine1._0
         public override void Update(GameTime gameTime)
         {
             magicChoiceMenu.Update();
-            if (itemMenu.show)
-            {
-                itemMenu.Update();
-            }
+            itemMenu.Update();
             mainChoiceMenu.Update();
             enemyChoiceMenu.Update();
             partyMenu.Update();
