@@ -30,16 +30,16 @@ namespace RPGEngine1._0
         public static Texture2D GetSprite(string spriteName)
         {
             bool isSheet = false;
-            Point size = Point.Zero;
-            Point offset = Point.Zero;
+            Point cell = Point.Zero;
+            Point cellSize = Point.Zero;
             string sprName = spriteName;
             
             if (spriteName.Substring(0, 3) == "(p)") {
                 isSheet = true;
-                size.X = int.Parse(spriteName.Substring(3, 3));
-                size.Y = int.Parse(spriteName.Substring(7, 3));
-                offset.X = int.Parse(spriteName.Substring(11, 3));
-                offset.Y = int.Parse(spriteName.Substring(15, 3));
+                cell.X = int.Parse(spriteName.Substring(3, 3));
+                cell.Y = int.Parse(spriteName.Substring(7, 3));
+                cellSize.X = int.Parse(spriteName.Substring(11, 3));
+                cellSize.Y = int.Parse(spriteName.Substring(15, 3));
                 sprName = spriteName.Substring(18, spriteName.Length - 18);
             }
 
@@ -55,19 +55,19 @@ namespace RPGEngine1._0
             }
             else
             {
-                foreach (IconSheet pic in sheets)
+                foreach (IconSheet sheet in sheets)
                 {
-                    if (pic.name == sprName)
+                    if (sheet.name == sprName)
                     {
-                        return pic.getIcon(size.X, size.Y);
+                        return sheet.getIcon(cell.X, cell.Y);
                     }
                 }
             }
             if (isSheet)
             {
-                IconSheet sh = new IconSheet(Global.Content.Load<Texture2D>(sprName), offset.X, offset.Y, sprName);
-                sheets.Add(sh);
-                return sh.getIcon(size.X, size.Y);
+                IconSheet sheet = new IconSheet(Global.Content.Load<Texture2D>(sprName), cellSize.X, cellSize.Y, sprName);
+                sheets.Add(sheet);
+                return sheet.getIcon(cell.X, cell.Y);
             }
             else
             {
