@@ -198,8 +198,8 @@ namespace RPGEngine1._0
             float p1Dir = direction(p2, p1);
             float p2Dir = direction(p2, p3);
             while (p1Dir < 0 || p2Dir < 0)
-            { if (p1Dir < 0) { p1Dir += (float)(2 * Math.PI); } if (p2Dir < 0) { p2Dir += (float)(2 * Math.PI); } }
-            if (p1Dir > p2Dir && p1Dir - p2Dir <= (float)Math.PI || p2Dir - p1Dir > (float)Math.PI)
+            { if (p1Dir < 0) { p1Dir += MathHelper.TwoPi; } if (p2Dir < 0) { p2Dir += MathHelper.TwoPi; } }
+            if (p1Dir > p2Dir && p1Dir - p2Dir <= MathHelper.Pi || p2Dir - p1Dir > MathHelper.Pi)
                 return true;
             return false;
         }

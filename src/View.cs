@@ -30,7 +30,7 @@ namespace RPGEngine1._0
         /// Screen-to-world conversion, the inverse of Draw: (screen - centre) / zoom + camera. zoom
         /// must not be zero.
         /// </summary>
-        public static Vector2 MousePos { get { return (new Vector2(Mouse.GetState().X,Mouse.GetState().Y)-ScreenCenter)/(float)zoom+position; } }
+        public static Vector2 MousePos { get { return (new Vector2(Mouse.GetState().X,Mouse.GetState().Y)-ScreenCenter)/zoom+position; } }
         public static float Left { get { return position.X - ScreenCenter.X/zoom; } }
         public static float Right { get { return position.X + ScreenCenter.X / zoom; } }
         public static float Top { get { return position.Y - ScreenCenter.Y / zoom; } }
@@ -50,13 +50,13 @@ namespace RPGEngine1._0
         public static void checkClamps()
         {
             if (Left < clampLeft)
-                Position = new Vector2(clampLeft + ScreenCenter.X/(float)zoom, position.Y);
+                Position = new Vector2(clampLeft + ScreenCenter.X/zoom, position.Y);
             if (Right > clampRight)
-                Position = new Vector2(clampRight - ScreenCenter.X / (float)zoom, position.Y);
+                Position = new Vector2(clampRight - ScreenCenter.X / zoom, position.Y);
             if (Top < clampTop)
-                Position = new Vector2(position.X,clampTop + ScreenCenter.Y / (float)zoom);
+                Position = new Vector2(position.X,clampTop + ScreenCenter.Y / zoom);
             if (Bottom > clampBottom)
-                Position = new Vector2(position.X, clampBottom - ScreenCenter.Y / (float)zoom);                          
+                Position = new Vector2(position.X, clampBottom - ScreenCenter.Y / zoom);                          
         }
         public static void Draw(Texture2D texture, Rectangle rectangle, Color color)
         {
